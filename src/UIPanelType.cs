@@ -1,0 +1,10 @@
+public enum UIPanelType
+{
+    MainPanel,
+    FirePanel,
+    OverPanel,
+    SetPanel,
+    AddGoldPanel,
+    ShopPanel,
+    GameFuHuoPanel
+}
