@@ -3,13 +3,11 @@ using FairyGUI;
 public class BasePanel
 {
     public GComponent contentPane;
-    public UIPanelType uiPanelType;
     protected UIManager _uiManager;
     private string packageName;
     public BasePanel(string packageName, UIPanelType uiPanelType, UIManager uiManager)
     {
         this.packageName = packageName;
-        this.uiPanelType = uiPanelType;
         _uiManager = uiManager;
         contentPane = UIPackage.CreateObject(packageName, uiPanelType.ToString()).asCom;
     }

@@ -54,7 +54,7 @@ public class GameObject : Object
 
     public T AddComponent<T>() where T : Component, new()
     {
-        T c = new T { gameObject = this, name = name };
+        T c = new T { gameObject = this };
         components.Add(c);
         if (c is MonoBehaviour b)
         {
