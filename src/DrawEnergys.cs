@@ -68,9 +68,9 @@ public class DrawEnergys : MonoBehaviour
     }
     public void OnCleanList()
     {
-        while (LanParent.transform.childCount > 0)
+        for (int i = LanParent.transform.childCount - 1; i >= 0; i--)
         {
-            Destroy(LanParent.transform.GetChild(0).gameObject);
+            Destroy(LanParent.transform.GetChild(i).gameObject);
         }
         lines.Clear();
         select_type = 1;

@@ -11,9 +11,9 @@ public class SceneManage : MonoBehaviour
     }
     public void OnCreatePeople(int level)
     {
-        while (HongParent.transform.childCount > 0)
+        for (int i = HongParent.transform.childCount - 1; i >= 0; i--)
         {
-            Destroy(HongParent.transform.GetChild(0).gameObject);
+            Destroy(HongParent.transform.GetChild(i).gameObject);
         }
         LevelBase item = DataManager.cfg_LevelBase_list[level];
         string[] values = { item.BuBing, item.GongJianShou, item.DunPai, item.PaoBing };

@@ -117,7 +117,7 @@ public class GameTests
     public void FightRangeIntervalDamageDeath()
     {
         GameObject hong = SceneManage.Instance.HongParent;
-        while (Hong > 0) GameObject.Destroy(hong.transform.GetChild(0).gameObject);
+        for (int i = Hong - 1; i >= 0; i--) GameObject.Destroy(hong.transform.GetChild(i).gameObject);
         People red = People.OnCreate(1, "10,2", new Vector3(0, 0, 7.5f), hong, true);
         People.OnCreate(4, "8,5", Vector3.zero, DrawEnergys.Instance.LanParent, false);
         GameManager.Instance.isFireGame = true;

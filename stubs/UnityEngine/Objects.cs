@@ -30,7 +30,7 @@ public class Object
         obj.destroyed = true;
         if (obj is GameObject go)
         {
-            go.transform.SetParent(null);
+            Time.After(0, () => go.transform.SetParent(null));
             go.components.ForEach(c => c.destroyed = true);
             go.transform.children.ToList().ForEach(c => Destroy(c.gameObject));
         }
