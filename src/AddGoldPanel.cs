@@ -5,7 +5,7 @@ public class AddGoldPanel : BasePanel
     private GButton btn_ads;
     private GTextField txt_gold;
     public int gold_number;
-    public AddGoldPanel(string packageName, UIPanelType uiPanelTypeype, UIManager uiManager) : base(packageName, uiPanelTypeype, uiManager)
+    public AddGoldPanel(string packageName, UIPanelType uiPanelType, UIManager uiManager) : base(packageName, uiPanelType, uiManager)
     {
     }
 

@@ -9,7 +9,7 @@ public class FirePanel : BasePanel
     private GProgressBar bar;
     private GSlider fight_bar;
     private GButton btn_cx;
-    public FirePanel(string packageName, UIPanelType uiPanelTypeype, UIManager uiManager) : base(packageName, uiPanelTypeype, uiManager)
+    public FirePanel(string packageName, UIPanelType uiPanelType, UIManager uiManager) : base(packageName, uiPanelType, uiManager)
     {
         Instace = this;
     }

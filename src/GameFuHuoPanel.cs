@@ -6,7 +6,7 @@ public class GameFuHuoPanel : BasePanel
     public float fuhuo_time;
     private bool isadsShow;
 
-    public GameFuHuoPanel(string packageName, UIPanelType uiPanelTypeype, UIManager uiManager) : base(packageName, uiPanelTypeype, uiManager)
+    public GameFuHuoPanel(string packageName, UIPanelType uiPanelType, UIManager uiManager) : base(packageName, uiPanelType, uiManager)
     {
     }
 

@@ -8,7 +8,7 @@ public class MainPanel : BasePanel
     public int total_gold, upNeedGold;
     private float show_huiTime;
     private GameObject go_effect;
-    public MainPanel(string packageName, UIPanelType uiPanelTypeype, UIManager uiManager) : base(packageName, uiPanelTypeype, uiManager)
+    public MainPanel(string packageName, UIPanelType uiPanelType, UIManager uiManager) : base(packageName, uiPanelType, uiManager)
     {
         Instace = this;
     }

@@ -6,7 +6,7 @@ public class OverPanel : BasePanel
     private GTextField gold_txt;
     private int add_gold;
     private GButton btn_ads, btn_get;
-    public OverPanel(string packageName, UIPanelType uiPanelTypeype, UIManager uiManager) : base(packageName, uiPanelTypeype, uiManager)
+    public OverPanel(string packageName, UIPanelType uiPanelType, UIManager uiManager) : base(packageName, uiPanelType, uiManager)
     {
     }
 

@@ -3,7 +3,7 @@ using FairyGUI;
 public class SetPanel : BasePanel
 {
     private GButton btn_audio, btn_vitate;
-    public SetPanel(string packageName, UIPanelType uiPanelTypeype, UIManager uiManager) : base(packageName, uiPanelTypeype, uiManager)
+    public SetPanel(string packageName, UIPanelType uiPanelType, UIManager uiManager) : base(packageName, uiPanelType, uiManager)
     {
     }
 

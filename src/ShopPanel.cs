@@ -2,7 +2,7 @@ using UnityEngine;
 using FairyGUI;
 public class ShopPanel : BasePanel
 {
-    public ShopPanel(string packageName, UIPanelType uiPanelTypeype, UIManager uiManager) : base(packageName, uiPanelTypeype, uiManager)
+    public ShopPanel(string packageName, UIPanelType uiPanelType, UIManager uiManager) : base(packageName, uiPanelType, uiManager)
     {
     }
 
