@@ -40,8 +40,7 @@ public class AddGoldPanel : BasePanel
     {
         if (GameManager.Instance.game_ads_gold > 0)
         {
-            int a = (int)GameManager.Instance.game_ads_gold;
-            btn_ads.title = a.ToString();
+            btn_ads.title = ((int)GameManager.Instance.game_ads_gold).ToString();
             btn_ads.enabled = false;
             btn_ads.GetChild("free").visible = false;
         }

@@ -65,12 +65,11 @@ public class FirePanel : BasePanel
         btn_stargame.visible = false;
         c_figth.selectedIndex = 0;
         DrawEnergys.Instance.isDrawWar = true;
-        var btn = contentPane.GetChild("btn_1").asButton;
         for (int i = 1; i < 5; i++)
         {
             if (i == 1)
             {
-                contentPane.GetChild("btn_" + 1).asButton.GetChild("xz").visible = true;
+                contentPane.GetChild("btn_" + i).asButton.GetChild("xz").visible = true;
             }
             else
             {
