@@ -82,9 +82,9 @@ public class MainPanel : BasePanel
     }
     void OnFinishShuXing()
     {
-        int gold_number = PlayerPrefs.GetInt(DataEvents.Data_UpGrade_ads_Number) + 1;
-        int number = gold_number + PlayerPrefs.GetInt(DataEvents.Data_UpGrade_Gold_Number);
-        PlayerPrefs.SetInt(DataEvents.Data_UpGrade_ads_Number, gold_number);
+        int ads_number = PlayerPrefs.GetInt(DataEvents.Data_UpGrade_ads_Number) + 1;
+        int number = ads_number + PlayerPrefs.GetInt(DataEvents.Data_UpGrade_Gold_Number);
+        PlayerPrefs.SetInt(DataEvents.Data_UpGrade_ads_Number, ads_number);
         PlayerPrefs.SetInt(DataEvents.Data_UpGrade_Total_Number, number);
         AddEffect();
     }

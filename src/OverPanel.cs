@@ -60,14 +60,14 @@ public class OverPanel : BasePanel
     }
     private void OnTips()
     {
-        int cfg_LevelBase_Number = DataManager.cfg_GameTips_list.Count;
+        int cfg_GameTips_Number = DataManager.cfg_GameTips_list.Count;
 
         if (!PlayerPrefs.HasKey("Game_tip_index"))
         {
             PlayerPrefs.SetInt("Game_tip_index", 0);
         }
         int game_tip_index = PlayerPrefs.GetInt("Game_tip_index") + 1;
-        if (game_tip_index > cfg_LevelBase_Number)
+        if (game_tip_index > cfg_GameTips_Number)
         {
             game_tip_index = 1;
         }
